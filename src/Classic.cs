@@ -320,11 +320,8 @@ public class Classic : MonoBehaviour {
 							continue;
 							
 					
-		  				if(r < BubbleRows - 1)
+		  				if(r < BubbleRows - 1 && BubblesArray[c, r + 1] != null)
 		  				{
-		  					if(BubblesArray[c, r + 1] == null)
-								continue;
-
 		 	  				if(BubblesArray[c, r].GameObject.tag == BubblesArray[c, r + 1].GameObject.tag)
 		  					{
 		  	  					return false;
@@ -375,11 +372,8 @@ public class Classic : MonoBehaviour {
 							continue;
 							
 					
-		  				if(r < BubbleRows - 1)
+		  				if(r < BubbleRows - 1 && BubblesArray[c, r + 1] != null)
 		  				{
-		  					if(BubblesArray[c, r + 1] == null)
-								continue;
-
 		 	  				if(BubblesArray[c, r].GameObject.tag == BubblesArray[c, r + 1].GameObject.tag)
 		  					{
 		  	  					isCheckingContinue=true;

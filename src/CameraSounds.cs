@@ -5,8 +5,8 @@ public class CameraSounds : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-	// Music plays only when BGSOUND is exactly 1; a missing key reads as 0.
-	sound_check = PlayerPrefs.GetInt("BGSOUND");
+	// Music plays only when BGSOUND is exactly 1; a missing key reads as 1, as the menu's music icon shows.
+	sound_check = PlayerPrefs.GetInt("BGSOUND",1);
 		if(sound_check ==1)
 		{
 			audio.Play();

@@ -27,6 +27,7 @@ public static class Levels {
 		return g;
 	}
 
+	/// <summary>The level's camera, made first: the level's buttons take their places from the left again.</summary>
 	static GameObject Camera () {
 		place = 0;
 		GameObject camera = Make("Main Camera", true);

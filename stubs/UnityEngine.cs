@@ -145,7 +145,7 @@ namespace UnityEngine {
 				.OrderBy(t => t.position.z - t.localScale.z / 2).FirstOrDefault();
 		}
 
-		static IEnumerable<Transform> Colliders () {
+		static Transform[] Colliders () {
 			return objects.Where(g => g.activeInHierarchy && g.GetComponent<BoxCollider>() != null).Select(g => g.transform).ToArray();
 		}
 
@@ -173,7 +173,7 @@ namespace UnityEngine {
 
 		/// <summary>Each object with a Rigidbody, lowest first, drops onto the highest collider under it.</summary>
 		static void Fall () {
-			Transform[] colliders = Colliders().ToArray();
+			Transform[] colliders = Colliders();
 			foreach (Transform t in colliders.Where(c => c.gameObject.GetComponent<Rigidbody>() != null).OrderBy(c => c.position.y)) {
 				float bottom = t.position.y - t.localScale.y / 2;
 				float[] tops = colliders.Where(c => c != t && Math.Abs(c.position.x - t.position.x) < (c.localScale.x + t.localScale.x) / 2)

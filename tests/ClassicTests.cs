@@ -9,7 +9,7 @@ public class ClassicTests {
 		Play.Checker();
 		Play.Paint("green", "5-0", "5-1", "6-0");
 		Engine.Tap("5-1");
-		Assert.Equal(new[] { "5-0", "5-1", "6-0" }, Engine.Objects.Where(g => g.renderer != null && g.renderer.material.name == Play.White).Select(g => g.name).OrderBy(n => n));
+		Assert.Equal(new[] { "5-0", "5-1", "6-0" }, Play.Highlighted());
 		GameObject above = Engine.Find("5-2");
 		Engine.Tap("6-0");
 		Assert.Equal("8", Engine.Find("Board").guiText.text);
@@ -47,7 +47,7 @@ public class ClassicTests {
 		Play.Paint("yellow", "3-7", "4-7", "4-5");
 		Play.ClearTopPair();
 		Engine.Tap("3-7");
-		Assert.Equal(new[] { "3-7", "4-7" }, Engine.Objects.Where(g => g.renderer != null && g.renderer.material.name == Play.White).Select(g => g.name).OrderBy(n => n));
+		Assert.Equal(new[] { "3-7", "4-7" }, Play.Highlighted());
 	}
 
 	[Fact]

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 /// <summary>Plays the example's levels on fresh engine state, as the example joins them.</summary>
@@ -16,6 +17,11 @@ static class Play {
 	}
 
 	public static bool Shown (string name) { return Engine.Find(name).activeInHierarchy; }
+
+	/// <summary>The names of the tiles in Classic's highlight material, in order.</summary>
+	public static string[] Highlighted () {
+		return Engine.Objects.Where(g => g.renderer != null && g.renderer.material.name == White).Select(g => g.name).OrderBy(n => n).ToArray();
+	}
 
 	/// <summary>Colours the Classic board so that no two neighbours match.</summary>
 	public static void Checker () {

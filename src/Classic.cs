@@ -150,15 +150,12 @@ public class Classic : MonoBehaviour {
 	        if(Physics.Raycast(ray, out hit,Mathf.Infinity))
 	        {
 			
-	            GameObject hitedBubbles = hit.transform.gameObject;
-	            int column = int.Parse(hitedBubbles.name.Split('-')[0]);
-			    int row = int.Parse(hitedBubbles.name.Split('-')[1]);
-			    
-			    int hitedColumn = int.Parse(hitedBubbles.name.Split('-')[0]);
-			    int hitedRow = int.Parse(hitedBubbles.name.Split('-')[1]);
+	            GameObject hitBubble = hit.transform.gameObject;
+			    int hitColumn = int.Parse(hitBubble.name.Split('-')[0]);
+			    int hitRow = int.Parse(hitBubble.name.Split('-')[1]);
 			    
 			    
-			    Bubble CurrentBubble = BubblesArray[hitedColumn, hitedRow];
+			    Bubble CurrentBubble = BubblesArray[hitColumn, hitRow];
 			    
 			    // Two taps: the first highlights the connected same-colour group. A second tap
 			    // inside it clears the group; any other tap cancels.
@@ -167,7 +164,7 @@ public class Classic : MonoBehaviour {
 					if(CurrentBubble != null)
 					{
 				    	SelectedBubbles = new System.Collections.Generic.List<Bubble>();
-	                	MarkBubbles(CurrentBubble, hitedColumn, hitedRow, CurrentBubble.GameObject.tag);
+	                	MarkBubbles(CurrentBubble, hitColumn, hitRow, CurrentBubble.GameObject.tag);
 					    	// A single tile cannot be cleared; its highlight is undone and nothing
 					    	// stays selected.
 					    	if(SelectedBubbles.Count < 2)

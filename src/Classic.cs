@@ -62,7 +62,7 @@ public class Classic : MonoBehaviour {
 		bool flag = false;
 				for(int c=0;c<=1;c++)
 				{
-					for(int r=0;r<10;r++)
+					for(int r=0;r<BubbleRows;r++)
 					{
 						
 						if(BubblesArray[c,r]==null && c<2 && r< BubbleRows)
@@ -82,9 +82,9 @@ public class Classic : MonoBehaviour {
 						}
 					}
 				}
-				for(int i =0;i<7;i++)
+				for(int i =0;i<BubbleColumns;i++)
 				{
-					for(int j=0;j<10;j++)
+					for(int j=0;j<BubbleRows;j++)
 					{	
 						if(i==0)
 						{
@@ -104,9 +104,9 @@ public class Classic : MonoBehaviour {
 	
 	private void InitializeBubbles()
 	{
-		for(int i = 0; i < 7; i++)
+		for(int i = 0; i < BubbleColumns; i++)
 		{
-			for(int r = 0; r < BubbleRows - 0; r++)
+			for(int r = 0; r < BubbleRows; r++)
 			{
 				MyMaterial color = MyMaterial.GetRandomMaterial();
 				
@@ -136,7 +136,7 @@ public class Classic : MonoBehaviour {
 			for(int r = 0; r < 1; r++)
 			{
 				
-				if(BubblesArray[c,r] == null && c < 7 && r < BubbleRows && checkEmpty())
+				if(BubblesArray[c,r] == null && c < BubbleColumns && r < BubbleRows && checkEmpty())
 				{
 					
 				}
@@ -167,7 +167,7 @@ public class Classic : MonoBehaviour {
 	                	MarkBubbles(CurrentBubble, hitColumn, hitRow, CurrentBubble.GameObject.tag);
 					    	// A single tile cannot be cleared; its highlight is undone and nothing
 					    	// stays selected.
-					    	if(SelectedBubbles.Count < 2)
+					    	if(SelectedBubbles.Count < minBubblesToRemove)
 				       	{
 							   foreach(Bubble bs in SelectedBubbles)
 							   {
@@ -183,7 +183,7 @@ public class Classic : MonoBehaviour {
 	        	
 	            else if(AreBubblesSelected == true)
                 {
-	                if(SelectedBubbles.Contains(CurrentBubble) && SelectedBubbles.Count >= 2)
+	                if(SelectedBubbles.Contains(CurrentBubble) && SelectedBubbles.Count >= minBubblesToRemove)
 	                {
 		                // Score per clear is group size plus 5, so clearing 4 tiles adds 9. It is
 		                // saved each time for the score scene.

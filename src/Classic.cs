@@ -26,7 +26,7 @@ public class Classic : MonoBehaviour {
 	private bool AreBubblesSelected;
 	private bool IsGameOver;
 	private bool gameover;
-	private bool isCall;
+	private bool bubblesReallocated;
 	private bool finalGameOver;
 	private System.Collections.Generic.List<Bubble> SelectedBubbles = new System.Collections.Generic.List<Bubble>();
 	private bool isCheckingContinue=true;
@@ -59,7 +59,7 @@ public class Classic : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(coloumnSound,transform.position);
 		}
 		
-		bool flag = false;
+		bool added = false;
 				for(int c=0;c<=1;c++)
 				{
 					for(int r=0;r<BubbleRows;r++)
@@ -69,15 +69,14 @@ public class Classic : MonoBehaviour {
 						{		
 								MyMaterial color = MyMaterial.GetRandomMaterial();
 						
-								GameObject Bubble =(GameObject) Instantiate(BubbleParameter, new Vector3(c * BubbleParameter.transform.localScale.x, 
+								GameObject bubbleObject =(GameObject) Instantiate(BubbleParameter, new Vector3(c * BubbleParameter.transform.localScale.x, 
 					        													   r * BubbleParameter.transform.localScale.y, 0), Quaternion.identity);
-					        		    Bubble.tag = color.ColorName;
+					        		    bubbleObject.tag = color.ColorName;
 					        
-					        			BubblesArray[c,r] = new Bubble(Bubble, color);
-					        			Bubble.name = c.ToString() + "-" + r.ToString();
-					        			Renderer rend = Bubble.transform.renderer;
-			    			    		rend.material = color;
-			    			    		flag=true;
+					        			BubblesArray[c,r] = new Bubble(bubbleObject, color);
+					        			bubbleObject.name = c.ToString() + "-" + r.ToString();
+					        			bubbleObject.transform.renderer.material = color;
+			    			    		added=true;
 			    			    	
 						}
 					}
@@ -99,7 +98,7 @@ public class Classic : MonoBehaviour {
 					
 				}
 				BubblesArray=BubblesArrayOld;
-		return flag;
+		return added;
 	}
 	
 	private void InitializeBubbles()
@@ -110,14 +109,13 @@ public class Classic : MonoBehaviour {
 			{
 				MyMaterial color = MyMaterial.GetRandomMaterial();
 				
-				GameObject Bubble =(GameObject) Instantiate(BubbleParameter, new Vector3(i * BubbleParameter.transform.localScale.x, 
+				GameObject bubbleObject =(GameObject) Instantiate(BubbleParameter, new Vector3(i * BubbleParameter.transform.localScale.x, 
 					        													   r * BubbleParameter.transform.localScale.y, 0), Quaternion.identity);
-					        		    Bubble.tag = color.ColorName;
+					        		    bubbleObject.tag = color.ColorName;
 					        
-					        			BubblesArray[i,r] = new Bubble(Bubble, color);
-					        			Bubble.name = i.ToString() + "-" + r.ToString();
-					        			Renderer rend = Bubble.transform.renderer;
-			    			    		rend.material = color;
+					        			BubblesArray[i,r] = new Bubble(bubbleObject, color);
+					        			bubbleObject.name = i.ToString() + "-" + r.ToString();
+					        			bubbleObject.transform.renderer.material = color;
 			}
 		}
 	}
@@ -125,9 +123,9 @@ public class Classic : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// isCall is true only in a frame where a clear ran ReallocateBubbles, so the game-over
-		// scan runs once per clear.
-		isCall = false;
+		// bubblesReallocated is true only in a frame where a clear ran ReallocateBubbles, so the
+		// game-over scan runs once per clear.
+		bubblesReallocated = false;
 		BubblesArrayOld=BubblesArray;
 		// Only row 0 of columns 0 and 1 is probed. After gravity a column is empty exactly when
 		// its bottom is, and the shift moves empty columns left.
@@ -201,7 +199,7 @@ public class Classic : MonoBehaviour {
 			                Destroy(BubblesArray[bubbleColumn, bubbleRow].GameObject);
 			                BubblesArray[bubbleColumn, bubbleRow] = null;
                        }
-					       isCall = false;
+					       bubblesReallocated = false;
 		                   ReallocateBubbles();
                   }
                   else
@@ -221,7 +219,7 @@ public class Classic : MonoBehaviour {
 	        // AgainCheckIsGameOver 2 s later, and only that sets finalGameOver. isCheckingContinue
 	        // blocks a second schedule while one is pending.
 	        IsGameOver = false;
-	   	 	if(isCall==true)
+	   	 	if(bubblesReallocated==true)
 	     	{
 	     		CheckIsGameOver();
 		    	if(IsGameOver && isCheckingContinue==true)
@@ -260,17 +258,17 @@ public class Classic : MonoBehaviour {
 	/// Flood fill over the four neighbours that share the start tile's tag. The highlight leaves
 	/// tags unchanged, Contains stops revisits, and null cells or other tags end a branch.
 	/// </summary>
-	private void MarkBubbles(Bubble Bubble, int column, int row, string colorToCompare)
+	private void MarkBubbles(Bubble bubble, int column, int row, string colorToCompare)
 	{
-	  	if(Bubble != null)
+	  	if(bubble != null)
 	  	{
-		 	if(Bubble.GameObject.tag == colorToCompare)
+		 	if(bubble.GameObject.tag == colorToCompare)
 		 	{
-				if(SelectedBubbles.Contains(Bubble))
+				if(SelectedBubbles.Contains(bubble))
 					return;
 					
-				Bubble.GameObject.transform.renderer.material = selectedBubbleColor;
-				SelectedBubbles.Add(Bubble);
+				bubble.GameObject.transform.renderer.material = selectedBubbleColor;
+				SelectedBubbles.Add(bubble);
 				if(row > 0)
 				{
 		  			MarkBubbles(BubblesArray[column, row - 1], column, row - 1, colorToCompare);
@@ -339,7 +337,7 @@ public class Classic : MonoBehaviour {
 			   }
 			   IsGameOver = true;
 			 
-			    isCall = false;
+			    bubblesReallocated = false;
 			   return true;
 			}
 			
@@ -393,7 +391,7 @@ public class Classic : MonoBehaviour {
 			   }
 			   finalGameOver=true;
 			 
-			   isCall = false;
+			   bubblesReallocated = false;
 			   return true;
 			}
 			
@@ -443,7 +441,7 @@ public class Classic : MonoBehaviour {
 		}
 
 
-		isCall = true;
+		bubblesReallocated = true;
 	}
 	
 }

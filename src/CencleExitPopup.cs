@@ -12,7 +12,7 @@ public class CencleExitPopup : MonoBehaviour {
 	public Animator animator;
 	public Animator popup;
 	public Animator exitpop;
-	private bool grounded;
+	private bool closing;
 	public Animator shareapp;
 	public Animator ratepop;
 	// Use this for initialization
@@ -35,16 +35,16 @@ public class CencleExitPopup : MonoBehaviour {
 		if(CheckSound==0)
 		{AudioSource.PlayClipAtPoint(touchsound, transform.position);
 		}
-		grounded = true;
-		if(grounded)
+		closing = true;
+		if(closing)
 		{
 			// animator was reassigned in Start from this object, so that replaces any Inspector
 			// value.
-			animator.SetBool("cross",grounded);
-			popup.SetBool("finalexit",grounded);
-			ratepop.SetBool("ratep",grounded);
-			exitpop.SetBool("gameexit",grounded);
-			shareapp.SetBool("sharepop",grounded);
+			animator.SetBool("cross",closing);
+			popup.SetBool("finalexit",closing);
+			ratepop.SetBool("ratep",closing);
+			exitpop.SetBool("gameexit",closing);
+			shareapp.SetBool("sharepop",closing);
 		}
 		Invoke("Wait",1f);
 		// The backdrop goes at once, before the delayed hide.

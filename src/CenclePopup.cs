@@ -10,7 +10,7 @@ public class CenclePopup : MonoBehaviour {
 	public Animator shareapp;
 	public Animator rate;
 	public GameObject blackbg;
-	private bool grounded;
+	private bool closing;
 	public AudioClip touchsound;
 	public int CheckSound;
 	// Use this for initialization
@@ -30,17 +30,17 @@ public class CenclePopup : MonoBehaviour {
 		{
 			AudioSource.PlayClipAtPoint(touchsound, transform.position);
 		}
-		grounded = true;
-		if(grounded)
+		closing = true;
+		if(closing)
 		{
 			
 			// animator comes from GetComponent in Start, so that replaces any Inspector value.
-			animator.SetBool("cencle",grounded);
-			    playeramimator.SetBool("mode",grounded);
-			    classicAnim.SetBool("classic",grounded);
-			    TapAnim.SetBool("tap",grounded);
-			    shareapp.SetBool("share",grounded);
-			    rate.SetBool("rate",grounded);
+			animator.SetBool("cencle",closing);
+			    playeramimator.SetBool("mode",closing);
+			    classicAnim.SetBool("classic",closing);
+			    TapAnim.SetBool("tap",closing);
+			    shareapp.SetBool("share",closing);
+			    rate.SetBool("rate",closing);
 			
 		}
 		Invoke("Pop",0.5f);
